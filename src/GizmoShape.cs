@@ -1,0 +1,5 @@
+public enum GizmoShape
+{
+    Cube,
+    Sphere
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public enum PlayerCarStatus
+{
+    Idle,
+    OpenDoor,
+    inCar,
+    RollDoor,
+    Sit,
+    OutCar,
+    CloseDoor
+}

@@ -1,0 +1,7 @@
+public enum VehicleStatus
+{
+    EmptyOff,
+    EmptyOn,
+    AI,
+    Player
+}

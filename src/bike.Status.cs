@@ -1,0 +1,7 @@
+public enum PlayerBikeStatus
+{
+    Idle,
+    GettingOn,
+    Sit,
+    GettingOff
+}
