@@ -17,7 +17,10 @@ public class AllowedTime : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        time -= Time.deltaTime;
+        if (!adsProblem)
+        {
+            time -= Time.deltaTime;
+        }
         // adsProblem latches so the fail coroutine starts only once. Time is clamped to zero so
         // the display never goes negative.
         if (time <= 0f && !adsProblem)

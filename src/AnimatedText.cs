@@ -29,6 +29,11 @@ public class AnimatedText : MonoBehaviour
             // shows "", "P", "Pa" and so on.
             TextArea.text = MissionStateMent[stringIndex].Substring(0, CharterIndex);
             CharterIndex++;
+            // The whole statement is shown: it clears once, five seconds later.
+            if (CharterIndex > MissionStateMent[stringIndex].Length)
+            {
+                StartCoroutine("ClearingScreen");
+            }
         }
 
     }

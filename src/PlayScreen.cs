@@ -203,7 +203,7 @@ public class PlayScreen : MonoBehaviour
         // buttons.
         PlayerPrefs.SetInt("locknumber", 19);
         PlayerPrefs.SetInt("levelnumber", 20);
-        SceneManager.LoadScene("MainMenu");
+        SceneManager.LoadScene("mainmenu");
     }
     IEnumerator NotEnoughCash()
     {

@@ -52,7 +52,7 @@ public class playUi : MonoBehaviour
     public void restartMountain()
     {
         Time.timeScale = 1f;
-        SceneManager.LoadSceneAsync("game Play");
+        SceneManager.LoadSceneAsync("game play");
     }
 
     private IEnumerator loading()
