@@ -1,4 +1,5 @@
 using UnityEngine;
+using static Program;
 using UnityEngine.UI;
 using Xunit;
 

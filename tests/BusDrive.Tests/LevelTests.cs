@@ -1,4 +1,5 @@
 using UnityEngine;
+using static Program;
 using UnityEngine.UI;
 using Xunit;
 
@@ -8,7 +9,7 @@ public class LevelTests : SceneTest
     {
         PlayerPrefs.SetInt("Car", car);
         PlayerPrefs.SetInt("levelnumber", level);
-        return Program.BuildGame();
+        return BuildGame();
     }
 
     [Fact]
@@ -51,7 +52,7 @@ public class LevelTests : SceneTest
 
         game.Next();
         Assert.Equal("mainmenu", Scene);
-        PlayScreen menu = Program.BuildMenu();
+        PlayScreen menu = BuildMenu();
         Host.Run(0.1f);
         Assert.True(menu.LevelSelection.activeSelf);
         Assert.False(menu.BusSelection.activeSelf);

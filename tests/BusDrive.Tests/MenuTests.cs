@@ -1,11 +1,12 @@
 using UnityEngine;
+using static Program;
 using Xunit;
 
 public class MenuTests : SceneTest
 {
     PlayScreen Menu()
     {
-        PlayScreen menu = Program.BuildMenu();
+        PlayScreen menu = BuildMenu();
         Host.Run(0.1f);
         return menu;
     }
@@ -121,7 +122,7 @@ public class MenuTests : SceneTest
         PlayerPrefs.SetInt("Car", 1);
         PlayerPrefs.SetInt("levelnumber", 1);
         AudioListener.pause = false;
-        Program.BuildGame();
+        BuildGame();
         Host.Run(0.1f);
         Assert.True(AudioListener.pause);
     }

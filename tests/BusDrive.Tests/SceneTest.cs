@@ -22,11 +22,6 @@ public abstract class SceneTest
         BikeSelection.BIKEIndex = 0;
     }
 
-    protected static GameObject Make(string name, Transform parent = null, bool active = true)
-    {
-        return Program.Make(name, parent, active);
-    }
-
     protected static string Scene => SceneManager.GetActiveScene().name;
 
     /// <summary>What the scripts asked the host to do, such as quit or open a page.</summary>
