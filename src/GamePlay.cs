@@ -79,7 +79,7 @@ public class GamePlay : MonoBehaviour
     public void RateUs()
     {
         Time.timeScale = 1f;
-        Application.OpenURL("https://play.google.com/store/apps/details?id=");
+        Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.busdrive");
     }
     public void Next()
     {

@@ -41,6 +41,8 @@ public class gamePlay : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		AudioListener.pause=false;
+		// The last stop mutes the listener and nothing there turns it back up.
+		AudioListener.volume=1;
 
 		// Parents the seat point to the vehicle so it moves with it.
 		sitPoint.transform.parent = GetComponent<Transform>();

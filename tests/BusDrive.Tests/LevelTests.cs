@@ -38,6 +38,7 @@ public class LevelTests : SceneTest
         Assert.Equal(1f, Time.timeScale);
         Assert.False(AudioListener.pause);
         Assert.False(game.PausePanel.activeSelf);
+        Assert.Equal("host opens https://play.google.com/store/apps/details?id=com.example.busdrive", HostOutput(game.RateUs).Trim());
 
         foreach ((System.Action press, string scene) in new (System.Action, string)[] { (game.Re, "Game"), (game.Home, "mainmenu") })
         {
