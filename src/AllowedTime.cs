@@ -6,26 +6,26 @@ public class AllowedTime : MonoBehaviour
     public static float time;
     public GameObject FailDialouge;
     bool incrementTime;
-    bool adsProblem;
+    bool timeUp;
     // Use this for initialization
     void Start()
     {
         time = TimeSet.Time;
-        adsProblem = false;
+        timeUp = false;
     }
 
     // Update is called once per frame
     void Update()
     {
-        if (!adsProblem)
+        if (!timeUp)
         {
             time -= Time.deltaTime;
         }
-        // adsProblem latches so the fail coroutine starts only once. Time is clamped to zero so
+        // timeUp latches so the fail coroutine starts only once. Time is clamped to zero so
         // the display never goes negative.
-        if (time <= 0f && !adsProblem)
+        if (time <= 0f && !timeUp)
         {
-            adsProblem = true;
+            timeUp = true;
             time = 0f;
             StartCoroutine("WaitForDelay");
         }

@@ -8,7 +8,7 @@ public class AnimatedText : MonoBehaviour
     public string[] MissionStateMent;
     // Use this for initialization
     int stringIndex = 0;
-    int CharterIndex = 0;
+    int CharacterIndex = 0;
     void Start()
     {
         StartCoroutine("WaitForNextLetter");
@@ -21,16 +21,16 @@ public class AnimatedText : MonoBehaviour
 
             // Once the whole string is shown, the loop keeps ticking without advancing.
             // stringIndex is never changed, so only the first entry is typed.
-            if (CharterIndex > MissionStateMent[stringIndex].Length)
+            if (CharacterIndex > MissionStateMent[stringIndex].Length)
             {
                 continue;
             }
             // Substring(0, n) is valid for n up to Length, hence the > check. For example, "Park"
             // shows "", "P", "Pa" and so on.
-            TextArea.text = MissionStateMent[stringIndex].Substring(0, CharterIndex);
-            CharterIndex++;
+            TextArea.text = MissionStateMent[stringIndex].Substring(0, CharacterIndex);
+            CharacterIndex++;
             // The whole statement is shown: it clears once, five seconds later.
-            if (CharterIndex > MissionStateMent[stringIndex].Length)
+            if (CharacterIndex > MissionStateMent[stringIndex].Length)
             {
                 StartCoroutine("ClearingScreen");
             }

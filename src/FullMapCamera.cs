@@ -4,7 +4,7 @@ public class FullMapCamera : MonoBehaviour
 {
     public GameObject vehicle;
     // Use this for initialization
-    bool prob;
+    bool vehicleFound;
     void Start()
     {
         // The delay lets the level activate the Player-tagged car before the lookup.
@@ -14,7 +14,7 @@ public class FullMapCamera : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (prob)
+        if (vehicleFound)
         {
             // The camera follows the car from 100 units straight above.
             gameObject.transform.position = new Vector3(vehicle.transform.position.x, vehicle.transform.position.y + 100f, vehicle.transform.position.z);
@@ -23,6 +23,6 @@ public class FullMapCamera : MonoBehaviour
     void Wait()
     {
         vehicle = GameObject.FindWithTag("Player");
-        prob = true;
+        vehicleFound = true;
     }
 }

@@ -13,7 +13,7 @@ public class gamePlay : MonoBehaviour {
 	/// boarding finishes, so time in other triggers also counts toward the 150 threshold.
 	/// </summary>
 	int parkingWait;
-	int passengerSite;
+	int passengersSeated;
 	/// <summary>
 	/// Static, so it is shared by every gamePlay instance and survives between scenes; Start resets
 	/// it to 2 for the first stop. stopPoint must set it to the next stop's boarding count, or the
@@ -47,7 +47,7 @@ public class gamePlay : MonoBehaviour {
 		// Parents the seat point to the vehicle so it moves with it.
 		sitPoint.transform.parent = GetComponent<Transform>();
 		parkingWait = 0;
-		passengerSite = 0; 
+		passengersSeated = 0; 
 		totalPassenger= 2;
 		
 
@@ -494,16 +494,16 @@ public class gamePlay : MonoBehaviour {
 	/// </summary>
 	public void AllPassengersSit()
 	{
-		passengerSite++;
+		passengersSeated++;
 
-		if (totalPassenger == passengerSite) 
+		if (totalPassenger == passengersSeated) 
 		{
 			GetComponent <Animator> ().SetBool ("open", false);
 			GetComponent <Animator> ().SetBool ("close", true);
 
 			// Both counters are reset before stopPoint so the next stop starts fresh.
 			parkingWait = 0;
-			passengerSite = 0;
+			passengersSeated = 0;
 
 			// Must run before the vehicle is released, because it sets totalPassenger for the next
 			// stop.

@@ -5,20 +5,20 @@ public class Success : MonoBehaviour
 {
     public GameObject SuccessPanel;
     // Use this for initialization
-    bool adsProb;
+    bool successPending;
     void Start()
     {
-        adsProb = true;
+        successPending = true;
     }
 
 
     // Update is called once per frame
     void Update()
     {
-        // adsProb latches so NewWait is scheduled once. The 6 s delay uses scaled time.
-        if (FinalStop.FinalBusStop && adsProb)
+        // successPending latches so NewWait is scheduled once. The 6 s delay uses scaled time.
+        if (FinalStop.FinalBusStop && successPending)
         {
-            adsProb = false;
+            successPending = false;
             Invoke("NewWait", 6f);
         }
     }

@@ -7,7 +7,7 @@ using UnityEngine;
 public class passengerDrop : MonoBehaviour {
 
 
-	bool ReachAtShip;
+	bool ReachedEnd;
 
 	
 	public Transform[] WayPoints;
@@ -33,7 +33,7 @@ public class passengerDrop : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if(!ReachAtShip)
+		if(!ReachedEnd)
 		{
 		
 		// With an empty WayPoints array, this goes straight to the finish branch on the first
@@ -57,7 +57,7 @@ public class passengerDrop : MonoBehaviour {
 				}else{
 
 										Velocity = Vector3.zero;
-										ReachAtShip = true;
+										ReachedEnd = true;
 					}
 
 				GetComponent<Rigidbody>().velocity = Velocity;
@@ -66,7 +66,7 @@ public class passengerDrop : MonoBehaviour {
 				// were no waypoints.
 				transform.LookAt (Target);
 			
-				if(ReachAtShip)
+				if(ReachedEnd)
 			{
 						Sit ();
 				}

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class passengerMoveAndSite : MonoBehaviour
 {
-    private bool ReachAtShip;
+    private bool ReachedEnd;
     public Transform[] WayPoints;
     public float Speed;
     public int CurWaypoint;
@@ -18,7 +18,7 @@ public class passengerMoveAndSite : MonoBehaviour
 
     private void Update()
     {
-        if (!this.ReachAtShip)
+        if (!this.ReachedEnd)
         {
             if (this.CurWaypoint < this.WayPoints.Length)
             {
@@ -37,11 +37,11 @@ public class passengerMoveAndSite : MonoBehaviour
             else
             {
                 this.Velocity = Vector3.zero;
-                this.ReachAtShip = true;
+                this.ReachedEnd = true;
             }
             base.GetComponent<Rigidbody>().velocity = this.Velocity;
             base.transform.LookAt(this.Target);
-            if (this.ReachAtShip)
+            if (this.ReachedEnd)
             {
                 this.Sit();
             }
